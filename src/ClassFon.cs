@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour yet.
+/// </summary>
+public class ClassFon : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

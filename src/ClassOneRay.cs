@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Has empty Start and Update methods.
+/// </summary>
+public class ClassOneRay : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour beyond the base game object.
+/// </summary>
+public class ClassPrisoska : ClassBaseGameObject {
+}

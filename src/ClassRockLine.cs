@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing of its own to the background type.
+/// </summary>
+public class ClassRockLine : ClassBackgroundType {
+}

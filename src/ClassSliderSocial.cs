@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ClassSliderSocial : ClassBaseMenuSlider
+{
+	public override void Start ()
+	{
+		base.Start ();
+	}
+
+
+
+}

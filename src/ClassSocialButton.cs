@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ClassSocialButton : ClassBaseButton {
+
+	public override void Start() {
+		base.Start();
+	}
+}

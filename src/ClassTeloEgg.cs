@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ClassTeloEgg : ClassPartEgg
+{
+	// Use this for initialization
+	public  override void Start ()
+	{
+		nameAnim = "telo";
+		base.Start ();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ClassСс : EggEpidem
+{
+	public ClassСс ()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DestroyOnTrigger : MonoBehaviour
+{
+	
+	
+	void OnTriggerEnter2D (Collider2D other)
+	{	
+		Destroy (other.gameObject);	
+	}
+}
