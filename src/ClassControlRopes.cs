@@ -196,7 +196,7 @@ public class ClassControlRopes : MonoBehaviour
 
 			createCutLine (lastMousePosition, mousePosition);
 
-			foreach (var rope in ClassRope.ArrRopes) {
+			foreach (ClassRope rope in ClassRope.ArrRopes) {
 
 				Vector3 startLineRope = rope.getStartPoint ();
 

@@ -91,7 +91,8 @@ public class ClassLevelMenu : ClassMyObject {
     }
     public void onClickSkip () {
         isWasUnityAd = true;
-        
+        ClassLinks.Analytic_CkickSkipLevel_LEVEL();
+        ClassUnityAds.ShowVideoAd(true);
     }
 	
 	
@@ -108,9 +109,9 @@ public class ClassLevelMenu : ClassMyObject {
         
         
 		if (valueIsShow) {
-			but.GetComponent<ClassBaseButton>().startAlphaTo1();
+			but.GetComponent<ClassBaseButton>().startAlphaTo1(false);
 		} else {
-			but.GetComponent<ClassBaseButton>().startAlphaTo0();
+			but.GetComponent<ClassBaseButton>().startAlphaTo0(false);
 		}
         
 	}

@@ -1,0 +1,94 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.Collections;
+
+/// <summary>
+/// Loads scenes behind a colour fade. Created on first use and kept across scenes; it waits in
+/// unscaled time, so it also runs from a paused game, and the load resumes time.
+/// </summary>
+public class AutoFade : MonoBehaviour {
+
+	static AutoFade m_Instance = null;
+
+	/// <summary>
+	/// The scene left by the last load. The name is empty when that scene was a level loaded by
+	/// build index; NumLastLevel is then the way back.
+	/// </summary>
+	public static string NameLastLevel = string.Empty;
+	public static int NumLastLevel;
+
+	bool isLevelByInd;//the current scene was loaded by build index
+
+	/// <summary>
+	/// The fade colour; its alpha is how much of the screen it covers. Nothing is drawn from it here.
+	/// </summary>
+	public Color color = Color.black;
+
+	static AutoFade Instance {
+		get {
+			if(m_Instance == null){
+				m_Instance = new GameObject("AutoFade").AddComponent<AutoFade>();
+			}
+			return m_Instance;
+		}
+	}
+
+	void Awake(){
+		DontDestroyOnLoad(gameObject);
+	}
+
+	public static void LoadLevel(string name, float fadeOutTime, float fadeInTime, Color color, bool isFadeOut = true, bool isFadeIn = true){
+		Instance.startFade(name, 0, fadeOutTime, fadeInTime, color, isFadeOut, isFadeIn);
+	}
+
+	public static void LoadLevelByInd(int ind, float fadeOutTime, float fadeInTime, Color color){
+		Instance.startFade(null, ind, fadeOutTime, fadeInTime, color, true, true);
+	}
+
+	IEnumerator fading;
+
+	void startFade(string name, int ind, float fadeOutTime, float fadeInTime, Color color, bool isFadeOut, bool isFadeIn){
+		// A new load replaces one still fading.
+		if(fading != null){
+			StopCoroutine(fading);
+		}
+		fading = fade(name, ind, fadeOutTime, fadeInTime, color, isFadeOut, isFadeIn);
+		StartCoroutine(fading);
+	}
+
+	IEnumerator fade(string name, int ind, float fadeOutTime, float fadeInTime, Color color, bool isFadeOut, bool isFadeIn){
+		color.a = this.color.a;
+		this.color = color;
+		if(isFadeOut){
+			while(this.color.a < 1){
+				yield return null;
+				setAlpha(fadeOutTime > 0 ? this.color.a + Time.unscaledDeltaTime / fadeOutTime : 1);
+			}
+		}
+		setAlpha(1);
+
+		Scene scene = SceneManager.GetActiveScene();
+		NameLastLevel = isLevelByInd ? string.Empty : scene.name;
+		NumLastLevel = scene.buildIndex;
+		isLevelByInd = name == null;
+
+		Time.timeScale = 1;
+		if(name == null){
+			SceneManager.LoadScene(ind);
+		}else{
+			SceneManager.LoadScene(name);
+		}
+
+		if(isFadeIn){
+			while(this.color.a > 0){
+				yield return null;
+				setAlpha(fadeInTime > 0 ? this.color.a - Time.unscaledDeltaTime / fadeInTime : 0);
+			}
+		}
+		setAlpha(0);
+	}
+
+	void setAlpha(float alpha){
+		color.a = Mathf.Clamp01(alpha);
+	}
+}

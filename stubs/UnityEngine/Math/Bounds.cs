@@ -1,0 +1,16 @@
+// Stand-in for UnityEngine.Bounds (Unity engine): an axis-aligned box by centre and size.
+namespace UnityEngine {
+	public struct Bounds {
+		public Vector3 center;
+		public Vector3 size;
+
+		public Bounds(Vector3 center, Vector3 size){
+			this.center = center;
+			this.size = size;
+		}
+
+		public Vector3 extents {
+			get { return size * 0.5f; }
+		}
+	}
+}

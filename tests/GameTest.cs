@@ -1,0 +1,53 @@
+// The base of every test: a fresh engine (objects, time, PlayerPrefs, stand-ins) and the game's static
+// fields as they were before the first test, a main camera, and helpers that place a scene's objects.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest {
+	private static List<KeyValuePair<FieldInfo, object>> statics;
+
+	protected GameTest(){
+		Engine.Reset();
+		if(statics == null){
+			statics = typeof(ClassPreloader).Assembly.GetTypes()
+				.Where(t => t.Namespace == null && !t.ContainsGenericParameters)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				.Where(f => !f.IsLiteral && !f.IsInitOnly)
+				.Select(f => new KeyValuePair<FieldInfo, object>(f, f.GetValue(null))).ToList();
+		}
+		foreach(KeyValuePair<FieldInfo, object> s in statics){
+			s.Key.SetValue(null, s.Value);
+		}
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+	}
+
+	// Builds an object inactive, lets the caller wire its fields, then activates it, as a scene load does.
+	protected static T Place<T>(string name, Action<T> wire = null) where T : Component {
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		T component = go.AddComponent<T>();
+		wire?.Invoke(component);
+		go.SetActive(true);
+		return component;
+	}
+
+	protected static T Add<T>(GameObject go, Action<T> wire = null) where T : Component {
+		T component = go.AddComponent<T>();
+		wire?.Invoke(component);
+		return component;
+	}
+
+	protected static void Frames(int count = 1){
+		for(int i = 0; i < count; i++){
+			Engine.Step();
+		}
+	}
+}
