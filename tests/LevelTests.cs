@@ -7,19 +7,18 @@ using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests : GameTest {
-	private const string Bit10 = "CgkI0b6ip4sSEAIQDA", Skip = "CgkI0b6ip4sSEAIQCw";
-
 	// A level scene as the build would hold it: the background, the score, the controller.
 	private static ClassLevelController level(int n){
 		SceneManager.LoadScene(n);
-		camera();
+		enter();
 		new GameObject("elementsFon");
 		Place<ClassFonLevel>("fon");
 		Place<ClassScores>("scores", s => s.textScores = new GameObject("textScores").AddComponent<Text>());
 		return Place<ClassLevelController>("LevelController", c => c.gameObject.AddComponent<SpriteRenderer>());
 	}
 
-	private static void camera(){
+	// The load applies in a frame; the new scene starts empty, so it gets its own main camera.
+	private static void enter(){
 		Frames();
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
@@ -69,7 +68,7 @@ public class LevelTests : GameTest {
 
 	private static void selector(){
 		SceneManager.LoadScene("Selector");
-		camera();
+		enter();
 		Place<ClassSelectorScroll>("scroll", s => {
 			s.textDebug = part(s, "textDebug").AddComponent<Text>();
 			s.maxY = -20;
@@ -138,13 +137,20 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void selectorMenuButtonsOpenTheirScenes(){
+	public void selectorMenuButtonIgnoresTheTapThatEndsADragThenLoadsTheMenu(){
 		selector();
 		ClassSelectorCanvasMenu menu = Place<ClassSelectorCanvasMenu>("canvasMenu");
+		Input.SetPointer(new Vector3(640, 400, 0), true);
+		Frames(2);
+		Input.SetPointer(new Vector3(640, 200, 0), true);
+		Frames(2);
+		menu.onClickMenu();
+		Engine.Run(1);
+		Assert.Equal("Selector", SceneManager.GetActiveScene().name);
+		Input.SetPointer(new Vector3(640, 200, 0), false);
 		Frames();
-		menu.onClickWardrobe();
-		Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "Shop", 2));
-		Assert.Equal(ClassShopScroll.WARDROBE, PlayerPrefs.GetString(ClassShopScroll.PREFS_NAME_OPEN));
+		menu.onClickMenu();
+		Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 2));
 	}
 
 	[Theory]
@@ -195,6 +201,19 @@ public class LevelTests : GameTest {
 		Assert.Equal(score, ClassScores.Scores);
 	}
 
+	[Fact]
+	public void fiftyThousandthAcornMakesItsAchievementAndRecordsIt(){
+		signIn();
+		set((ClassAcorn.COUNT_EATED_ACORNS, 49999));
+		level(5);
+		piggy(0);
+		ClassAcorn a = acorn(0.3f);
+		Assert.True(Engine.RunUntil(() => !a, 2));
+		Assert.Equal(50000, get(ClassAcorn.COUNT_EATED_ACORNS));
+		Assert.Equal(100, PlayGamesPlatform.Instance.Steps["CgkI0b6ip4sSEAIQBw"]);
+		Assert.Equal(1, get(ClassAcorn.IS_GET_50000));
+	}
+
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
@@ -216,5 +235,122 @@ public class LevelTests : GameTest {
 		Assert.Equal(1, get("NoSkipLevel5"));
 		Assert.Equal(1500, get("ScoreLevel5"));
 		Assert.Equal(1500, get("MaxScoreLevel5"));
+	}
+
+	[Theory]
+	[InlineData("acorn")]
+	[InlineData("piggy")]
+	[InlineData("ship")]
+	public void losingPlaysTheFailSoundStopsTheMusicAndReloadsTheLevel(string how){
+		level(5);
+		ClassPiggy p = piggy(0);
+		ClassAcorn a = acorn(3);
+		Frames(3);
+		Assert.Equal("Sounds/Level/Фон/musLeto", music());
+		float lost = Time.time;
+		if(how == "acorn"){
+			a.transform.position = new Vector3(100, 0, 0);
+		}else if(how == "piggy"){
+			p.transform.position = new Vector3(100, 0, 0);
+		}else{
+			BoxCollider2D ship = Place<BoxCollider2D>("ship", s => { s.tag = "ship"; s.gameObject.AddComponent<Rigidbody2D>(); });
+			p.SendMessage("OnCollisionEnter2D", new Collision2D(ship));
+		}
+		Assert.True(Engine.RunUntil(() => Object.FindObjectsOfType<AudioSource>().Any(s => s.clip && s.clip.name == "Sounds/Level/levelLose2"), 2));
+		Assert.Null(music());
+		Assert.True(Engine.RunUntil(() => Engine.Log.Count(l => l == "Loaded scene Level_5-s (5)") == 2, 6));
+		Assert.InRange(Time.time - lost, 4.6f, 4.7f);
+	}
+
+	[Fact]
+	public void pauseSliderStopsPlayAndCloseResumesIt(){
+		level(5);
+		Frames(3);
+		ClassLevelMenu.m_Instance.onClickPause();
+		Frames(60);
+		ClassSliderPause pause = find<ClassSliderPause>();
+		Assert.True(pause.isStopedInCenterWas);
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(ClassLevelController.IsGamePlayPause);
+		int score = ClassScores.Scores;
+		Frames(30);
+		Assert.Equal(score, ClassScores.Scores);
+		pause.clickClose();
+		Assert.True(Engine.RunUntil(() => !pause, 2));
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(ClassLevelController.IsGamePlayPause);
+		Frames(11);
+		Assert.Equal(score - 1, ClassScores.Scores);
+	}
+
+	[Theory]
+	[InlineData("clickReset", "Level_5-s", "")]
+	[InlineData("clickSelector", "Selector", "")]
+	[InlineData("clickWardrobe", "Shop", "WARDROBE")]
+	[InlineData("clickShopCoins", "Shop", "COINTS")]
+	[InlineData("clickNextFromPause", "Level_6-s", "")]
+	public void pauseSliderButtonsLoadTheirScenes(string button, string scene, string shopTab){
+		level(5);
+		Frames(3);
+		ClassLevelMenu.m_Instance.onClickPause();
+		Frames(60);
+		find<ClassSliderPause>().SendMessage(button);
+		Assert.True(Engine.RunUntil(() => Engine.Log.Count(l => l.StartsWith("Loaded scene")) == 2, 2));
+		Assert.Equal(scene, SceneManager.GetActiveScene().name);
+		Assert.Equal(shopTab, PlayerPrefs.GetString(ClassShopScroll.PREFS_NAME_OPEN));
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Theory]
+	[InlineData(10, "CgkI0b6ip4sSEAIQDA", false, "Selector")]
+	[InlineData(30, "CgkI0b6ip4sSEAIQDQ", false, "Selector")]
+	[InlineData(60, "CgkI0b6ip4sSEAIQDg", false, "Selector")]
+	[InlineData(11, null, true, "Level_12-s")]
+	public void completeSliderReportsAchievementsAndScoreShowsTheDueAdAndNextLeaves(int n, string achievement, bool noSelector, string next){
+		signIn();
+		set((ClassAcorn.COUNT_EATED_ACORNS, 42));
+		ClassFlags.IsNextLevelWithNoSelector = noSelector;
+		ClassPreloader.AddCountInterLevelHappened(ClassFlags.StepShowAdsInterLevel - 1);
+		ClassLevelController c = level(n);
+		Frames();
+		c.levelWinFromGame();
+		Assert.True(Engine.RunUntil(() => find<ClassSliderCompleteLevel>() is ClassSliderCompleteLevel s && s.isStopedInCenterWas, 6));
+		Assert.Equal(achievement == null ? new string[0] : new[] { achievement }, PlayGamesPlatform.Instance.Steps.Keys);
+		Assert.Equal(42, PlayGamesPlatform.Instance.Scores[ClassAchievements.HIGHSCORES]);
+		Assert.Equal(new[] { "YOUR_ADMOB_LEVEL_INTERSTITIAL_ID" }, GoogleMobileAds.Api.InterstitialAd.Shown);
+		find<ClassSliderCompleteLevel>().clickNextFromComplete();
+		Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == next, 2));
+		Assert.Equal(noSelector ? 1 : 0, get("OpenLevel" + n));
+	}
+
+	[Fact]
+	public void finishedVideoAddsAThousandCoinsFromTheLevelButtonAndTheCompleteSlider(){
+		set((ClassCoins.SAVE_COINS, 500));
+		ClassLevelController c = level(4);
+		Frames(3);
+		ClassShowAdsButton ads = find<ClassShowAdsButton>();
+		Assert.True(ads.gameObject.activeSelf);
+		ads.OnPointerClick(null);
+		Assert.Equal(1500, get(ClassCoins.SAVE_COINS));
+		c.levelWinFromGame();
+		Assert.True(Engine.RunUntil(() => find<ClassSliderCompleteLevel>() != null, 5));
+		Object.FindObjectsOfType<ClassSliderCompleteRight>().First(r => !(r is ClassSliderCompleteLeft)).clickAds();
+		Assert.Equal(2500, get(ClassCoins.SAVE_COINS));
+		Assert.Equal(2500, ClassCoins.Instance.getCoins());
+		Assert.Equal(new[] { "rewardedVideo", "rewardedVideo" }, Advertisement.Shown);
+	}
+
+	[Fact]
+	public void skipButtonPassesTheLevelAsSkippedAndOpensTheCompleteSliderAtOnce(){
+		signIn();
+		level(5);
+		Frames(3);
+		ClassLevelMenu.m_Instance.onClickSkip();
+		Assert.Equal(new[] { "rewardedVideo" }, Advertisement.Shown);
+		Assert.Equal(1, get("PassedLevel5"));
+		Assert.Equal(0, get("NoSkipLevel5"));
+		Assert.Equal(100, PlayGamesPlatform.Instance.Steps["CgkI0b6ip4sSEAIQCw"]);
+		Frames(2);
+		Assert.NotNull(find<ClassSliderCompleteLevel>());
 	}
 }
