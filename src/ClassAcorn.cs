@@ -84,7 +84,7 @@ public class ClassAcorn : ClassDynamicObjects
 		    PlayerPrefs.GetInt(IS_GET_50000) == 0 )
 		{
 			ClassAchievements.MakeAchiByName(ClassAchievements.EAT_50000);
-			PlayerPrefs.GetInt(IS_GET_50000, 1);
+			PlayerPrefs.SetInt(IS_GET_50000, 1);
 		}
 		
 		// Per-level counter that updateAchiNoSynhron sends to the incremental achievements and
