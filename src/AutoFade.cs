@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using System.Collections;
 
 /// <summary>
-/// Loads scenes behind a colour fade. Created on first use and kept across scenes; it waits in
+/// Loads scenes with a colour fade. Created on first use and kept across scenes; it fades in
 /// unscaled time, so it also runs from a paused game, and the load resumes time.
 /// </summary>
 public class AutoFade : MonoBehaviour {
@@ -22,7 +22,7 @@ public class AutoFade : MonoBehaviour {
 	/// <summary>
 	/// The fade colour; its alpha is how much of the screen it covers. Nothing is drawn from it here.
 	/// </summary>
-	public Color color = Color.black;
+	public Color color = new Color(0, 0, 0, 0);
 
 	static AutoFade Instance {
 		get {
@@ -37,8 +37,12 @@ public class AutoFade : MonoBehaviour {
 		DontDestroyOnLoad(gameObject);
 	}
 
-	public static void LoadLevel(string name, float fadeOutTime, float fadeInTime, Color color, bool isFadeOut = true, bool isFadeIn = true){
-		Instance.startFade(name, 0, fadeOutTime, fadeInTime, color, isFadeOut, isFadeIn);
+	/// <summary>
+	/// With isMoment (the way the game uses) the scene is loaded at once and the colour then clears
+	/// from it; otherwise the colour first covers the old scene over fadeOutTime.
+	/// </summary>
+	public static void LoadLevel(string name, float fadeOutTime, float fadeInTime, Color color, bool isMoment = true, bool isFadeIn = true){
+		Instance.startFade(name, 0, fadeOutTime, fadeInTime, color, isMoment, isFadeIn);
 	}
 
 	public static void LoadLevelByInd(int ind, float fadeOutTime, float fadeInTime, Color color){
@@ -47,26 +51,37 @@ public class AutoFade : MonoBehaviour {
 
 	IEnumerator fading;
 
-	void startFade(string name, int ind, float fadeOutTime, float fadeInTime, Color color, bool isFadeOut, bool isFadeIn){
+	void startFade(string name, int ind, float fadeOutTime, float fadeInTime, Color color, bool isMoment, bool isFadeIn){
 		// A new load replaces one still fading.
 		if(fading != null){
 			StopCoroutine(fading);
 		}
-		fading = fade(name, ind, fadeOutTime, fadeInTime, color, isFadeOut, isFadeIn);
+		color.a = this.color.a;
+		this.color = color;
+		fading = fade(name, ind, fadeOutTime, fadeInTime, isMoment, isFadeIn);
 		StartCoroutine(fading);
 	}
 
-	IEnumerator fade(string name, int ind, float fadeOutTime, float fadeInTime, Color color, bool isFadeOut, bool isFadeIn){
-		color.a = this.color.a;
-		this.color = color;
-		if(isFadeOut){
-			while(this.color.a < 1){
+	IEnumerator fade(string name, int ind, float fadeOutTime, float fadeInTime, bool isMoment, bool isFadeIn){
+		if(!isMoment){
+			while(color.a < 1){
 				yield return null;
-				setAlpha(fadeOutTime > 0 ? this.color.a + Time.unscaledDeltaTime / fadeOutTime : 1);
+				setAlpha(fadeOutTime > 0 ? color.a + Time.unscaledDeltaTime / fadeOutTime : 1);
 			}
 		}
 		setAlpha(1);
+		load(name, ind);
 
+		if(isFadeIn){
+			while(color.a > 0){
+				yield return null;
+				setAlpha(fadeInTime > 0 ? color.a - Time.unscaledDeltaTime / fadeInTime : 0);
+			}
+		}
+		setAlpha(0);
+	}
+
+	void load(string name, int ind){
 		Scene scene = SceneManager.GetActiveScene();
 		NameLastLevel = isLevelByInd ? string.Empty : scene.name;
 		NumLastLevel = scene.buildIndex;
@@ -78,14 +93,6 @@ public class AutoFade : MonoBehaviour {
 		}else{
 			SceneManager.LoadScene(name);
 		}
-
-		if(isFadeIn){
-			while(this.color.a > 0){
-				yield return null;
-				setAlpha(fadeInTime > 0 ? this.color.a - Time.unscaledDeltaTime / fadeInTime : 0);
-			}
-		}
-		setAlpha(0);
 	}
 
 	void setAlpha(float alpha){

@@ -1,6 +1,8 @@
 // The base of every test: a fresh engine (objects, time, PlayerPrefs, stand-ins) and the game's static
-// fields as they were before the first test, a main camera, and helpers that place a scene's objects.
+// fields (and the lists they hold) as they were before the first test, a main camera, and helpers that
+// place a scene's objects.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -10,7 +12,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public abstract class GameTest {
-	private static List<KeyValuePair<FieldInfo, object>> statics;
+	private static List<Tuple<FieldInfo, object, object[]>> statics;
 
 	protected GameTest(){
 		Engine.Reset();
@@ -18,11 +20,19 @@ public abstract class GameTest {
 			statics = typeof(ClassPreloader).Assembly.GetTypes()
 				.Where(t => t.Namespace == null && !t.ContainsGenericParameters)
 				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				.Where(f => !f.IsLiteral && !f.IsInitOnly)
-				.Select(f => new KeyValuePair<FieldInfo, object>(f, f.GetValue(null))).ToList();
+				.Where(f => !f.IsLiteral && !f.Name.Contains("<"))
+				.Select(f => Tuple.Create(f, f.GetValue(null), (f.GetValue(null) as IList)?.Cast<object>().ToArray())).ToList();
 		}
-		foreach(KeyValuePair<FieldInfo, object> s in statics){
-			s.Key.SetValue(null, s.Value);
+		foreach(Tuple<FieldInfo, object, object[]> s in statics){
+			if(!s.Item1.IsInitOnly){
+				s.Item1.SetValue(null, s.Item2);
+			}
+			if(s.Item2 is Array array){
+				s.Item3.CopyTo(array, 0);
+			}else if(s.Item2 is IList list){
+				list.Clear();
+				Array.ForEach(s.Item3, item => list.Add(item));
+			}
 		}
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
