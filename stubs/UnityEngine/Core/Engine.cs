@@ -55,6 +55,7 @@ namespace UnityEngine {
 			fixedTime = 0f;
 			Time.reset();
 			Input.reset();
+			Application.platform = RuntimePlatform.LinuxPlayer;
 			PlayerPrefs.DeleteAll();
 			SceneManager.reset();
 			Resources.reset();
