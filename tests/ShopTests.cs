@@ -12,12 +12,6 @@ public class ShopTests : GameTest {
 	private ClassIconSliderRemoveads adsIcon;
 	private ClassIconSliderWardrobe[] outfits = new ClassIconSliderWardrobe[3];
 
-	// The shop's icon lists are static and outlive a reset; a new run starts with them empty.
-	public ShopTests(){
-		ClassIconSliderCoints.ArrIcons.Clear();
-		ClassIconSliderRemoveads.ArrIcons.Clear();
-	}
-
 	[Theory]
 	[InlineData(false, 0)]
 	[InlineData(true, 1000)]
