@@ -1,6 +1,6 @@
 // The base of every test: a fresh engine (objects, time, PlayerPrefs, stand-ins) and the game's static
-// fields (and the lists they hold) as they were before the first test, a main camera, and helpers that
-// place a scene's objects.
+// fields (and the lists they hold) as they were before the first test, a newly loaded mixer, a main
+// camera, and helpers that place a scene's objects.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,6 +34,7 @@ public abstract class GameTest {
 				Array.ForEach(s.Item3, item => list.Add(item));
 			}
 		}
+		ClassSound.Mixer = Resources.Load("MyAudioMixer") as UnityEngine.Audio.AudioMixer;
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
