@@ -7,6 +7,8 @@ public class ClassTutForLevel2 : ClassBaseGameObject{
 
 	public override void Start() {
 		base.Start();
+		NotificationCenter.getI.addCallback(ClassRope.INIT_WITH_ONE_OBJECT, ropeCreatedWithOne);
+		NotificationCenter.getI.addCallback(ClassRope.CANCEL_WITH_ONE_OBJECT, cancelRope);
 	}
 
 	/// <summary>
@@ -31,6 +33,8 @@ public class ClassTutForLevel2 : ClassBaseGameObject{
 	}
 
 	override public void destroy() {
+		NotificationCenter.getI.removeCallback(ClassRope.INIT_WITH_ONE_OBJECT, ropeCreatedWithOne);
+		NotificationCenter.getI.removeCallback(ClassRope.CANCEL_WITH_ONE_OBJECT, cancelRope);
 		base.destroy();
 	}
 }

@@ -7,11 +7,6 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 public class MechanismTests : GameTest {
-	public MechanismTests(){
-		ClassRope.ArrRopes.Clear();
-		ClassRopeObject.ArrRopeObjects.Clear();
-	}
-
 	// The level scene n: its camera, the level controller, and the mouse and rope controllers with the prefabs they make.
 	static void level(int n = 1){
 		SceneManager.LoadScene(n);
@@ -299,14 +294,18 @@ public class MechanismTests : GameTest {
 	}
 
 	[Fact]
-	public void ropeReleasedOnEmptySpaceIsCancelled(){
-		level();
+	public void ropeReleasedOnEmptySpaceIsCancelledAndTheTutorialHintHidesWhileItIsAimed(){
+		level(2);
 		ClassRopeObject hook = ropeObject(0f, 3f), piggy = ropeObject(0f, -1f);
+		GameObject hint = new GameObject("hintAnim");
+		Place<ClassTutForLevel2>("tut", t => t.objAnim = hint);
 		Frames(1);
 		press(0f, 3f);
 		press(-3f, 3f);
+		Assert.False(hint.activeSelf);
 		release();
 		Frames(1);
+		Assert.True(hint.activeSelf);
 		Assert.Empty(ClassRope.ArrRopes);
 		Assert.False(hook.isSelected || hook.prisoska.activeSelf);
 		Assert.False(flash(piggy).activeSelf);
