@@ -383,10 +383,6 @@ namespace UnityEngine {
 			invokes.Add(new InvokeCall { owner = owner, method = method, time = Time.time + time });
 		}
 
-		public static void CancelInvokes(MonoBehaviour owner, string method){
-			invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-		}
-
 		public static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine){
 			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			c.stack.Push(routine);

@@ -17,10 +17,6 @@ namespace UnityEngine {
 			set { objectName = value; }
 		}
 
-		public int GetInstanceID(){
-			return id;
-		}
-
 		public override string ToString(){
 			return name + " (" + GetType().Name + ")";
 		}
@@ -125,12 +121,6 @@ namespace UnityEngine {
 
 		public static void DestroyObject(Object obj, float t = 0f){
 			Destroy(obj, t);
-		}
-
-		public static void DestroyImmediate(Object obj){
-			if(obj){
-				Engine.DestroyNow(obj);
-			}
 		}
 
 		public static void DontDestroyOnLoad(Object target){

@@ -7,21 +7,18 @@ namespace UnityEngine {
 		public static float unscaledDeltaTime { get; private set; }
 		public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
 		public static float timeScale { get; set; } = 1f;
-		public static int frameCount { get; private set; }
 
 		internal static void beginFrame(float dt){
 			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
 			unscaledTime += dt;
-			frameCount++;
 		}
 
 		internal static void reset(){
 			time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
 			fixedDeltaTime = Engine.FrameTime;
 			timeScale = 1f;
-			frameCount = 0;
 		}
 	}
 

@@ -13,9 +13,5 @@ namespace UnityEngine {
 		public GameObject gameObject {
 			get { return collider.gameObject; }
 		}
-
-		public Rigidbody2D rigidbody {
-			get { return collider.attachedRigidbody; }
-		}
 	}
 }

@@ -3,7 +3,7 @@ namespace UnityEngine {
 	public enum ForceMode2D { Force, Impulse }
 
 	[System.Flags]
-	public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezePosition = 3, FreezeRotation = 4, FreezeAll = 7 }
+	public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2 }
 
 	public class Rigidbody2D : Component {
 		public Vector2 velocity;
@@ -13,7 +13,6 @@ namespace UnityEngine {
 		public float mass = 1f;
 		public bool isKinematic;
 		public RigidbodyConstraints2D constraints;
-		private bool sleeping;
 
 		public Vector2 position {
 			get { return transform.position; }
@@ -26,7 +25,6 @@ namespace UnityEngine {
 			if(isKinematic){
 				return;
 			}
-			sleeping = false;
 			velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
 		}
 
@@ -36,17 +34,11 @@ namespace UnityEngine {
 
 		// Like Box2D, a body put to sleep loses its motion.
 		public void Sleep(){
-			sleeping = true;
 			velocity = Vector2.zero;
 			angularVelocity = 0f;
 		}
 
 		public void WakeUp(){
-			sleeping = false;
-		}
-
-		public bool IsSleeping(){
-			return sleeping;
 		}
 	}
 }
