@@ -76,7 +76,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
 	public static class Application {
 		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.LinuxPlayer;

@@ -3,7 +3,7 @@ namespace UnityEngine {
 	public enum ForceMode2D { Force, Impulse }
 
 	[System.Flags]
-	public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2 }
+	public enum RigidbodyConstraints2D { FreezePositionX = 1, FreezePositionY = 2 }
 
 	public class Rigidbody2D : Component {
 		public Vector2 velocity;
