@@ -52,22 +52,10 @@ namespace UnityEngine {
 	}
 
 	public class Behaviour : Component {
-		private bool isEnabled = true;
-
-		public bool enabled {
-			get { return isEnabled; }
-			set {
-				if(isEnabled != value){
-					isEnabled = value;
-					if(awoken && gameObject.activeInHierarchy){
-						Engine.CallMessage(this, value ? "OnEnable" : "OnDisable", null, false);
-					}
-				}
-			}
-		}
+		public bool enabled { get; set; } = true;
 
 		public bool isActiveAndEnabled {
-			get { return isEnabled && gameObject.activeInHierarchy; }
+			get { return enabled && gameObject.activeInHierarchy; }
 		}
 	}
 

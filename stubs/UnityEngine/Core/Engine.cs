@@ -15,6 +15,8 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine {
 	internal static class Engine {
 		public const float FrameTime = 0.02f;
+		// Times are compared within this, so sums of float frame steps reach their due time.
+		private const float Epsilon = 0.0001f;
 		public static readonly List<string> Log = new List<string>();
 
 		private static List<GameObject> objects = new List<GameObject>();
@@ -91,7 +93,7 @@ namespace UnityEngine {
 				}
 			}
 			fixedTime += Time.deltaTime;
-			while(Time.timeScale > 0f && fixedTime >= Time.fixedDeltaTime - 0.0001f){
+			while(Time.timeScale > 0f && fixedTime >= Time.fixedDeltaTime - Epsilon){
 				fixedTime -= Time.fixedDeltaTime;
 				callAll("FixedUpdate");
 				resume(c => c.waiting is WaitForFixedUpdate);
@@ -100,14 +102,13 @@ namespace UnityEngine {
 			callAll("Update");
 			resume(c => isDue(c.waiting));
 			foreach(InvokeCall call in invokes.ToArray()){
-				if(call.time <= Time.time + 0.0001f && invokes.Remove(call) && call.owner){
+				if(call.time <= Time.time + Epsilon && invokes.Remove(call) && call.owner){
 					Invoke(call.owner, call.method, null);
 				}
 			}
-			callAll("LateUpdate");
 			resume(c => c.waiting is WaitForEndOfFrame);
 			foreach(KeyValuePair<Object, float> d in destroys.ToArray()){
-				if(d.Value <= Time.time + 0.0001f){
+				if(d.Value <= Time.time + Epsilon){
 					destroys.Remove(d);
 					if(d.Key){
 						DestroyNow(d.Key);
@@ -219,23 +220,15 @@ namespace UnityEngine {
 				c.awoken = true;
 				CallMessage(c, "Awake", null, false);
 			}
-			if(c is Behaviour b && b.enabled && !c.destroyed){
-				CallMessage(c, "OnEnable", null, false);
-			}
 		}
 
 		public static void ActivationChanged(GameObject go, bool active){
 			if(active != go.activeInHierarchy){
 				return;
 			}
-			foreach(Component c in go.components.ToArray()){
-				if(active){
-					awake(c);
-				}else if(c.awoken && c is Behaviour b && b.enabled){
-					CallMessage(c, "OnDisable", null, false);
-				}
-			}
-			if(!active){
+			if(active){
+				Array.ForEach(go.components.ToArray(), awake);
+			}else{
 				coroutines.RemoveAll(r => r.owner.gameObject == go);
 			}
 			foreach(Transform child in go.transform){
@@ -254,12 +247,7 @@ namespace UnityEngine {
 					copyFields((Component)pair.Key, c, map);
 				}
 			}
-			copy.isAsset = true;
-			Transform tr = copy.transform;
-			tr.localPosition = source.transform.localPosition;
-			tr.localRotation = source.transform.localRotation;
-			tr.localScale = source.transform.localScale;
-			place?.Invoke(tr);
+			place?.Invoke(copy.transform);
 			copy.isAsset = false;
 			if(copy.activeInHierarchy){
 				ActivationChanged(copy, true);
@@ -298,7 +286,8 @@ namespace UnityEngine {
 			foreach(Transform child in from){
 				copyObject(child.gameObject, to, map);
 			}
-			copy.isAsset = false;
+			// The root stays out of the scene until it is placed.
+			copy.isAsset = parent == null;
 			return copy;
 		}
 
@@ -361,9 +350,6 @@ namespace UnityEngine {
 				return;
 			}
 			if(c.awoken){
-				if(c is Behaviour b && b.enabled && c.gameObject.activeInHierarchy){
-					CallMessage(c, "OnDisable", null, false);
-				}
 				CallMessage(c, "OnDestroy", null, false);
 			}
 			c.destroyed = true;
@@ -397,8 +383,8 @@ namespace UnityEngine {
 
 		private static bool isDue(object waiting){
 			switch(waiting){
-				case WaitForSeconds w: return w.until <= Time.time + 0.0001f;
-				case WaitForSecondsRealtime w: return w.until <= Time.unscaledTime + 0.0001f;
+				case WaitForSeconds w: return w.until <= Time.time + Epsilon;
+				case WaitForSecondsRealtime w: return w.until <= Time.unscaledTime + Epsilon;
 				case Coroutine c: return c.done;
 				case WaitForFixedUpdate _: return false;
 				case WaitForEndOfFrame _: return false;

@@ -69,17 +69,8 @@ namespace UnityEngine {
 		}
 
 		public static Object Instantiate(Object original, Transform parent){
-			return Instantiate(original, parent, false);
-		}
-
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace){
 			GameObject go = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = Engine.CloneTree(go, tr => {
-				tr.SetParent(parent, false);
-				if(instantiateInWorldSpace){
-					tr.position = go.transform.position;
-				}
-			});
+			GameObject copy = Engine.CloneTree(go, tr => tr.SetParent(parent, false));
 			return original is GameObject ? copy : copy.GetComponent(original.GetType());
 		}
 
