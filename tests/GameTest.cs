@@ -35,6 +35,11 @@ public abstract class GameTest {
 			}
 		}
 		ClassSound.Mixer = Resources.Load("MyAudioMixer") as UnityEngine.Audio.AudioMixer;
+		PlaceCamera();
+	}
+
+	// A loaded scene starts empty; each scene holds its own main camera.
+	protected static void PlaceCamera(){
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();

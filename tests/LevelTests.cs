@@ -20,9 +20,7 @@ public class LevelTests : GameTest {
 	// The load applies in a frame; the new scene starts empty, so it gets its own main camera.
 	private static void enter(){
 		Frames();
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
+		PlaceCamera();
 	}
 
 	private static ClassPiggy piggy(float x){

@@ -11,7 +11,7 @@ public class MechanismTests : GameTest {
 	static void level(int n = 1){
 		SceneManager.LoadScene(n);
 		Frames(1);
-		new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+		PlaceCamera();
 		Place<ClassLevelController>("levelController", c => c.gameObject.AddComponent<SpriteRenderer>());
 		Place<ClassControllerMouseObjects>("mouseObjects");
 		Place<ClassControlRopes>("ropes", c => {

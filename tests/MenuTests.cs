@@ -16,14 +16,7 @@ public class MenuTests : GameTest {
 	static void launch(){
 		Place<ClassPreloader>("Preloader", p => p.textDebug = new GameObject("textDebug").AddComponent<Text>());
 		Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == "Menu", 5f));
-		placeCamera();
-	}
-
-	// A loaded scene starts empty; each scene holds its own main camera.
-	static void placeCamera(){
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
+		PlaceCamera();
 	}
 
 	static ClassCanvasMainMenu placeMenu(){
@@ -52,7 +45,7 @@ public class MenuTests : GameTest {
 	static void completeLevel(int level){
 		AutoFade.LoadLevelByInd(level, 0f, 0f, Color.black);
 		Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().buildIndex == level, 1f));
-		placeCamera();
+		PlaceCamera();
 		ClassLevelController.NumLevel = level;
 		ClassLevelMenu.ShowNumLevel(level);
 		ClassLevelMenu.m_Instance.showSliderCompleteLevel();

@@ -137,7 +137,7 @@ public class ShopTests : GameTest {
 		ClassShopScroll scroll = null;
 		SceneManager.Loaded += s => {
 			if(s.name == "Shop"){
-				new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+				PlaceCamera();
 				scroll = placeShop();
 			}
 		};
