@@ -11,13 +11,10 @@ public class AutoFade : MonoBehaviour {
 	static AutoFade m_Instance = null;
 
 	/// <summary>
-	/// The scene left by the last load. The name is empty when that scene was a level loaded by
-	/// build index; NumLastLevel is then the way back.
+	/// The scene left by the last load.
 	/// </summary>
 	public static string NameLastLevel = string.Empty;
 	public static int NumLastLevel;
-
-	bool isLevelByInd;//the current scene was loaded by build index
 
 	/// <summary>
 	/// The fade colour; its alpha is how much of the screen it covers. Nothing is drawn from it here.
@@ -83,9 +80,8 @@ public class AutoFade : MonoBehaviour {
 
 	void load(string name, int ind){
 		Scene scene = SceneManager.GetActiveScene();
-		NameLastLevel = isLevelByInd ? string.Empty : scene.name;
+		NameLastLevel = scene.name;
 		NumLastLevel = scene.buildIndex;
-		isLevelByInd = name == null;
 
 		Time.timeScale = 1;
 		if(name == null){

@@ -304,6 +304,8 @@ public class MenuTests : GameTest {
 		Frames(60);
 		ClassSliderPromo promo = Object.FindObjectOfType<ClassSliderPromo>();
 		Assert.Equal(ClassLinks.PROMO_LEVEL, promo.but_dws.fromWhere);
+		promo.but_dws.OnPointerClick(null);
+		Assert.Contains(Object.FindObjectsOfType<AudioSource>(), s => s.clip && s.clip.name == "Sounds/clickBut");
 		KeyValuePair<string, IDictionary<string, object>> sent = Assert.Single(Analytics.Sent);
 		Assert.Equal(ClassLinks.CLICK_MOREGAMES, sent.Key);
 		Assert.Equal("ANDROID", sent.Value[ClassLinks.LEVEL]);

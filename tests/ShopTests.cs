@@ -161,7 +161,11 @@ public class ShopTests : GameTest {
 		Frames(60);
 		Assert.Equal(0f, outfits[2].transform.position.x, 3);
 		Assert.Equal(3, PlayerPrefs.GetInt(ClassShopScroll.WARDROBE));
-		scroll.clickMenu();
+		if(fromLevel){
+			Place<ClassShopCanvasMenu>("Canvas").onClickMenu();
+		}else{
+			scroll.clickMenu();
+		}
 		Assert.True(Engine.RunUntil(() => SceneManager.GetActiveScene().name == left, 3f));
 	}
 
