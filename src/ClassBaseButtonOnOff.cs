@@ -3,8 +3,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// Toggle button: isModeOff is 0 for on and 1 for off, and every click flips it and swaps the
-/// sprite.
+/// Toggle button: isModeOff is 0 for on and 1 for off, and every click on the interactable button
+/// flips it and swaps the sprite.
 /// </summary>
 public class ClassBaseButtonOnOff : ClassBaseButton {
 
@@ -16,12 +16,11 @@ public class ClassBaseButtonOnOff : ClassBaseButton {
 		base.Start();
 	}
 
-	/// <summary>
-	/// The mode flips after the base check, so it flips even when the button is not interactable.
-	/// </summary>
 	public override void OnPointerClick (PointerEventData eventData) {
 		base.OnPointerClick(eventData);
-		changeMode();
+		if (but.interactable) {
+			changeMode();
+		}
 	}
 
 	public override void OnSelect (BaseEventData eventData) {

@@ -60,7 +60,7 @@ public class ClassCanvasMainMenu : MonoBehaviour {
 			textDebug.text = string.Empty;
 			ClassPreloader.showAdMobeInMainMenu(textDebug, false);
 			Invoke("showAdInMainMenu", 1f);
-			if ((++counterTryShowAds) > 10) {
+			if (counterTryShowAds > 10) {
 				counterTryShowAds = 0;
 				ClassPreloader.LoadAdMobInMenu();
 			}

@@ -64,8 +64,8 @@ public class ClassDestroyObjects : ClassDynamicObjects {
             }
             if (col != null) {
                 // Works on a copy, so other colliders sharing the original material keep its
-                // values.
-                PhysicsMaterial2D mat = Instantiate(col.sharedMaterial);
+                // values; a collider with no material gets a new one.
+                PhysicsMaterial2D mat = col.sharedMaterial != null ? Instantiate(col.sharedMaterial) : new PhysicsMaterial2D();
                 if (ownFriction > 0) {
                     mat.friction = ownFriction;
                 }

@@ -21,6 +21,7 @@ public class ClassFire : ClassBaseGameObject {
 		// Entering triggerWater fades the fire out over about 34 frames at step 0.03 and then
 		// destroys it.
 		if(!isStartDestroy && other.gameObject.name == "triggerWater") {
+			isStartDestroy = true;
 			startAlphaTo0(true, 0.03f);
 		}
 	}

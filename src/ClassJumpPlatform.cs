@@ -16,7 +16,7 @@ public class ClassJumpPlatform : ClassMouseSelectedObjects {
     public AudioClip jump;
     /// <summary>
     /// aa grows while the platform descends, easing the downward speed so it does not bob at the
-    /// bottom.
+    /// bottom; it stops growing before the speed would turn upward.
     /// </summary>
     private float aa;//спиливаем бултыхание вниз
 
@@ -68,11 +68,11 @@ public class ClassJumpPlatform : ClassMouseSelectedObjects {
 
         if (isStartDown)
         {
-            // The speed is speedMove minus aa, and aa rises by 0.6 each frame. With speedMove 5,
-            // the ninth frame is already at -(5-4.8).
+            // The speed is speedMove minus aa, and aa rises by 0.6 each frame while that leaves the
+            // speed below zero. With speedMove 5, from the ninth frame on it stays at -(5-4.8).
             motor.motorSpeed = -(speedMove - aa);
             sliderJoints.motor = motor;
-            if (speedMove > 0)
+            if (speedMove - aa > 0.6f)
             {
                 aa += 0.6f;
             }

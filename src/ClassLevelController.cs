@@ -190,9 +190,9 @@ public class ClassLevelController : ClassBaseGameObject {
 		
 		IsGamePlayPause = true;
 		
-		// A fresh enumerator is passed here, so the coroutine started by a loss is not the one
-		// this call names.
-		StopCoroutine(waitLevelLose());	
+		if (coroutineWaitLose != null) {
+			StopCoroutine(coroutineWaitLose);
+		}
 		
 		PlayerPrefs.SetInt(ClassIconLevel.PassedLevel+NumLevel, 1);
 	    
@@ -241,7 +241,7 @@ public class ClassLevelController : ClassBaseGameObject {
 	void piggyDied(object sender) {
 		if (!isLevelLose) {
 			levelLose();
-			StartCoroutine(waitLevelLose());
+			coroutineWaitLose = StartCoroutine(waitLevelLose());
 		}
 	}
 	
@@ -250,7 +250,7 @@ public class ClassLevelController : ClassBaseGameObject {
 			levelLose ();
 			// Acorn loss uses the same 230-step wait but plays the fail sound at step 1 instead of
 			// 70.
-			StartCoroutine(waitLevelLose(230, 1));
+			coroutineWaitLose = StartCoroutine(waitLevelLose(230, 1));
 		}
 	}
 	
@@ -276,6 +276,7 @@ public class ClassLevelController : ClassBaseGameObject {
 	/// Static and reset by resetTimeWaitLose, which restarts the countdown to the level reload.
 	/// </summary>
 	static int TimeWaitLose = 0;
+	Coroutine coroutineWaitLose;
 	IEnumerator waitLevelLose (int timePauseReset = 230, int timePauseSoundFail = 70) {
 		TimeWaitLose = 0;
 		// Counts fixed steps, not seconds; when the count reaches timePauseReset the level

@@ -20,7 +20,6 @@ public class ClassLevelMenu : ClassMyObject {
 	public Text textLevel;
     public Text textLevelBlack;
 	
-	[HideInInspector]
 	public override void Start() {
 		base.Start();
 		

@@ -125,7 +125,7 @@ public class ClassPiggyAnimation : ClassRopeObject {
   /// </summary>
   public void stopAnim() {
 
-    if (nameAnimPlaing == eating + preffAnim) {
+    if (nameAnimPlaing == eating) {
       if (timerAnimEating < 2) {
         return;
       }
@@ -233,8 +233,7 @@ public class ClassPiggyAnimation : ClassRopeObject {
 
   public override void FixedUpdate() {
     base.FixedUpdate();
-    // Compares with the suffixed name, while playAnim stores the plain name.
-    if (nameAnimPlaing == eating + preffAnim) {
+    if (nameAnimPlaing == eating) {
       timerAnimEating++;
     }
 
@@ -324,8 +323,11 @@ public class ClassPiggyAnimation : ClassRopeObject {
 
 	public void gotoAndPlay(string nameAnim, int numFrame) {
 		float lenghtAnim = getAnimLengh(nameAnim);
-		// Converts a frame number into normalized time by dividing by the clip length in seconds.
-		float normProgress = (1f/lenghtAnim)*(numFrame - 1);
+		AnimationClip clip = System.Array.Find(anim.runtimeAnimatorController.animationClips, c => c.name == nameAnim);
+		float frameRate = clip != null ? clip.frameRate : 0;
+		// Converts a frame number into normalized time: the frame's time in seconds over the clip
+		// length.
+		float normProgress = (numFrame - 1) / frameRate / lenghtAnim;
 		anim.Play(nameAnim, 0, normProgress);
 
 	}

@@ -202,10 +202,10 @@ public class ClassPreloader : MonoBehaviour {
 
 	/// <summary>
 	/// Reloads the menu ad only on every third level (0, 3, 6…) and only while it has not been
-	/// shown yet.
+	/// shown yet and is not loaded.
 	/// </summary>
 	public static void TestIsAdInMenuLoaded(Text consol = null, int numLevel = 0){
-		if(!IsAdMobeWasShowInMainMenu && numLevel % 3 == 0){
+		if(!IsAdMobeWasShowInMainMenu && numLevel % 3 == 0 && (InterstitialInMenu == null || !InterstitialInMenu.IsLoaded())){
 			if(consol != null){
 				consol.text += "\n- Рекламы в меню не было - подгружаем её заново";
 			}

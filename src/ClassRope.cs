@@ -82,7 +82,8 @@ public class ClassRope : MonoBehaviour {
 		widhtLink = link1.GetComponent<SpriteRenderer>().bounds.extents.x * 1.5f;
 		float dist = getDistToSecondObj() * ClassControlRopes.ControlRopes.kToLenghtRope;
 
-		createLinks(dist);
+		// dist already holds kToLenghtRope, so createLinks does not apply it again.
+		createLinks(dist, false);
 		
 		firstObject.prepareBeforeCreateRope (); 
 		secondObject.prepareBeforeCreateRope ();

@@ -9,6 +9,7 @@ public class ClassRopeReady : ClassBaseGameObject {
 
   public override void Start() {
     base.Start();
+    StartCoroutine(waitDestroy());
   }
 
   /// <summary>

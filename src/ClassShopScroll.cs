@@ -333,7 +333,7 @@ public class ClassShopScroll : MonoBehaviour
 		IsLockMove = false;
 
 		findNeedsIcon ();
-		textConnecting.gameObject.SetActive (false);
+		textConnecting.gameObject.SetActive (!Purchaser.IsInitialized);
 	}
 
 	void setDeactivateBut(Button but)

@@ -48,6 +48,9 @@ public class ClassShowAdsButton : ClassBaseButton {
 
 	public override void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData) {
 		base.OnPointerClick(eventData);
+		if (!but.interactable) {
+			return;
+		}
 		ClassLinks.SendStatistic(ClassLinks.CLICK_ADS, fromWhere);
 		ClassUnityAds.ShowVideoAd();
 

@@ -109,7 +109,7 @@ public class ClassSwin2Menu : ClassBaseAnimation {
 		waitHruHru--;
 		waitGlazaUp--;
 
-		// On a tie, the earlier check wins: stat, then morgMenu, uho1, hru, hruhru, glazaUp.
+		// On a tie, the earlier check wins: stat, then morgMenu, uho1, menuNoga, hru, hruhru, glazaUp.
 		if (waitStat < 0) {
 			playAnim(stat);
 			return;
@@ -120,6 +120,10 @@ public class ClassSwin2Menu : ClassBaseAnimation {
 		}
 		if (waitUho1 < 0) {
 			playAnim(uho1);
+			return;
+		}
+		if (waitMenuNoga < 0) {
+			playAnim(menuNoga);
 			return;
 		}
 		if (waitHru < 0) {

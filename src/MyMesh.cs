@@ -14,8 +14,6 @@ public class MyMesh : MonoBehaviour
 		mousePos = Input.mousePosition;
 		if (Input.GetKeyDown(KeyCode.Space))
 			startVertex = new Vector3 (mousePos.x/Screen.width,mousePos.y/Screen.height, 0);
-		
-		OnPostRender();
 	}
 	
 	void OnPostRender()

@@ -328,6 +328,10 @@ public class LevelTests : GameTest {
 		Frames(3);
 		ClassShowAdsButton ads = find<ClassShowAdsButton>();
 		Assert.True(ads.gameObject.activeSelf);
+		ads.but.interactable = false;
+		ads.OnPointerClick(null);
+		Assert.Equal(500, get(ClassCoins.SAVE_COINS));
+		ads.but.interactable = true;
 		ads.OnPointerClick(null);
 		Assert.Equal(1500, get(ClassCoins.SAVE_COINS));
 		c.levelWinFromGame();
@@ -338,11 +342,18 @@ public class LevelTests : GameTest {
 		Assert.Equal(new[] { "rewardedVideo", "rewardedVideo" }, Advertisement.Shown);
 	}
 
-	[Fact]
-	public void skipButtonPassesTheLevelAsSkippedAndOpensTheCompleteSliderAtOnce(){
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void skipButtonPassesTheLevelAsSkippedAndOpensTheCompleteSliderAtOnce(bool afterLoss){
 		signIn();
-		level(5);
+		ClassLevelController c = level(5);
 		Frames(3);
+		if(afterLoss){
+			// The skip comes just before the loss would reload the level.
+			c.acornLose();
+			Engine.RunUntil(() => false, 4.56f);
+		}
 		ClassLevelMenu.m_Instance.onClickSkip();
 		Assert.Equal(new[] { "rewardedVideo" }, Advertisement.Shown);
 		Assert.Equal(1, get("PassedLevel5"));
@@ -350,5 +361,6 @@ public class LevelTests : GameTest {
 		Assert.Equal(100, PlayGamesPlatform.Instance.Steps["CgkI0b6ip4sSEAIQCw"]);
 		Frames(2);
 		Assert.NotNull(find<ClassSliderCompleteLevel>());
+		Assert.False(Engine.RunUntil(() => Engine.Log.Count(l => l == "Loaded scene Level_5-s (5)") == 2, 6));
 	}
 }

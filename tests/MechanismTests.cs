@@ -152,6 +152,8 @@ public class MechanismTests : GameTest {
 		Assert.Equal(-4.4f, j.sliderJoints.motor.motorSpeed, 3);
 		tap(0f, 0f);
 		Assert.Equal(-3.2f, j.sliderJoints.motor.motorSpeed, 3);
+		Frames(10);
+		Assert.Equal(-0.2f, j.sliderJoints.motor.motorSpeed, 3);
 		top.position = Vector2.zero;
 		Frames(1);
 		tap(0f, 0f);

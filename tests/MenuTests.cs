@@ -213,6 +213,10 @@ public class MenuTests : GameTest {
 		ClassButSound sound = Object.FindObjectOfType<ClassButSound>();
 		Assert.Same(music.spriteOff, music.GetComponent<Image>().overrideSprite);
 		Assert.Same(sound.spriteOn, sound.GetComponent<Image>().overrideSprite);
+		music.but.interactable = false;
+		music.OnPointerClick(null);
+		Assert.Equal(1, PlayerPrefs.GetInt(ClassButMusic.IS_MUSIC_OFF));
+		music.but.interactable = true;
 		music.OnPointerClick(null);
 		Assert.Equal(0, PlayerPrefs.GetInt(ClassButMusic.IS_MUSIC_OFF));
 		Assert.Equal(0f, mixer("musicValume"));
@@ -252,6 +256,7 @@ public class MenuTests : GameTest {
 	[Fact]
 	public void menuAdShowsOnlyOnceWhereverItIsAskedFor(){
 		launch();
+		ClassPreloader.TestIsAdInMenuLoaded(null, 3);
 		placeMenu();
 		Place<ClassSelectorCanvasMenu>("Canvas");
 		ClassPreloader.TestIsAdInMenuLoaded(null, 3);

@@ -52,7 +52,7 @@ namespace UnityEngine {
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Method)]
+	[AttributeUsage(AttributeTargets.Field)]
 	public class HideInInspector : Attribute {
 	}
 }

@@ -3,6 +3,7 @@
 namespace UnityEngine {
 	public class AnimationClip : Object {
 		public float length { get; set; }
+		public float frameRate = 60f;
 	}
 
 	public class RuntimeAnimatorController : Object {
