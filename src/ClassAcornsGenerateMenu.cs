@@ -101,7 +101,7 @@ public class ClassAcornsGenerateMenu : MonoBehaviour
 		
 		Vector2 pos = transform.position;
 		pos.x += Random.Range(-rndLeftRight, rndLeftRight);
-		GameObject acorn = Instantiate(prefabAcorn, pos, q2, transform) as GameObject;
+		GameObject acorn = Instantiate(prefabAcorn, pos, q2, transform);
 		
 		int rt = 1;
 		if( Random.value > 0.5f ) rt = -1;

@@ -57,7 +57,7 @@ public class ClassBoom : ClassBaseGameObject
 			rt += rang;
 			
 			GameObject partGo = 
-				Instantiate(prefabPartGo, transform.position, Quaternion.identity, transform) as GameObject;
+				Instantiate(prefabPartGo, transform.position, Quaternion.identity, transform);
 			ClassPartGo myPart = partGo.GetComponent<ClassPartGo>();
 			myPart.setMyBoom(this);
 			

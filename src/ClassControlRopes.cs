@@ -37,7 +37,7 @@ public class ClassControlRopes : MonoBehaviour
 		Quaternion rot = Quaternion.identity;
 
 		Transform parentTransform = firstObject.transform;
-		GameObject obj = Instantiate (prefabRope, pos, rot, parentTransform)as GameObject;
+		GameObject obj = Instantiate (prefabRope, pos, rot, parentTransform);
 		obj.GetComponent<ClassRope> ().initWithTwoObject (firstObject, secondObject, isNeedMoveBefore);
 
 	}
@@ -50,7 +50,7 @@ public class ClassControlRopes : MonoBehaviour
 		Quaternion rot = Quaternion.identity;
 
 		Transform parentTransform = firstObject.transform;
-		GameObject obj = Instantiate (prefabRope, pos, rot, parentTransform)as GameObject;
+		GameObject obj = Instantiate (prefabRope, pos, rot, parentTransform);
 		cutObjRope = obj.GetComponent<ClassRope> ();
 		cutObjRope.initWithOneObject (firstObject);
 
@@ -239,7 +239,7 @@ public class ClassControlRopes : MonoBehaviour
 			Vector3 pos = lastMousePosition;				
 			Quaternion rot = Quaternion.identity;
 							
-			GameObject obj = Instantiate (prefabCutLine, pos, rot)as GameObject;
+			GameObject obj = Instantiate (prefabCutLine, pos, rot);
 			obj.GetComponent<ClassCutLine> ().init (lastMousePosition, mousePosition);
 		
 

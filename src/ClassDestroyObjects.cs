@@ -149,7 +149,7 @@ public class ClassDestroyObjects : ClassDynamicObjects {
         // prefab, createOskoloks is not called here; OnMiddleAnimation does that.
         isDestroyStart = true;
         if (blow != null) {
-            GameObject go = (GameObject)Instantiate(blow, transform.position, Quaternion.identity);
+            GameObject go = Instantiate(blow, transform.position, Quaternion.identity);
             go.GetComponent<ClassBlow>().parentObj = gameObject;
             go.GetComponent<ClassBlow>().kForce = kForce;
             go.GetComponent<ClassBlow>().kRadius = kRadiusBlow;
@@ -268,7 +268,7 @@ public class ClassDestroyObjects : ClassDynamicObjects {
         isDestroyStart = true;
         if (oskolki != null) {
             Quaternion r = transform.rotation;
-            GameObject g = (GameObject)Instantiate(oskolki, transform.position, r);
+            GameObject g = Instantiate(oskolki, transform.position, r);
             g.transform.localScale = transform.localScale;
         }
         if (destroyWithObject != null) {

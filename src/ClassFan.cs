@@ -54,7 +54,7 @@ public class ClassFan : ClassBaseGameObject {
 	}
 
 	void createVetrinka(){
-		GameObject obj = Instantiate(prefabVetrinka, transform) as GameObject;
+		GameObject obj = Instantiate(prefabVetrinka, transform);
 		obj.transform.localPosition = new Vector2(xVetrinkaStart, Random.Range(-heightVetrinka, heightVetrinka));
 		obj.GetComponent<ClassVetrinka>().fan = this;
 	}

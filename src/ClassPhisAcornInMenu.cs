@@ -22,7 +22,7 @@ public class ClassPhisAcornInMenu : MonoBehaviour {
 
     // The explosion is built once at start, as a child of the acorn, so tapping only has to
     // trigger it.
-    GameObject objBoomGO = (GameObject)Instantiate(blow, transform);
+    GameObject objBoomGO = Instantiate(blow, transform);
     objBoomGO.transform.localScale = new Vector2(0.8f, 0.8f);
     objBoom = objBoomGO.GetComponent<ClassBoom>();
     objBoom.createParts(50);

@@ -17,7 +17,7 @@ public class ClassPuzyr : ClassDynamicObjects {
     base.Start();
     // The blast trigger stays off until the bubble bursts, so nothing is pushed beforehand.
     boomTrigger.enabled = false;
-    GameObject objBaseGO = (GameObject)Instantiate(blow, transform.parent);
+    GameObject objBaseGO = Instantiate(blow, transform.parent);
     objBoom = objBaseGO.GetComponent<ClassBoom>();
     objBoom.createParts(60);
   }

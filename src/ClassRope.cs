@@ -360,7 +360,7 @@ public class ClassRope : MonoBehaviour {
 		GameObject newLink = Instantiate(prefabLink, 
 			posForLink,
 		    Quaternion.identity,
-		    transform) as GameObject;
+		    transform);
 
 		newLink.GetComponent<SpriteRenderer> ().enabled = true;
 		newLink.name = "link_"+n;

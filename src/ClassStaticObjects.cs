@@ -73,7 +73,7 @@ public class ClassStaticObjects : ClassBaseGameObject {
         }
 
 
-        Vector2 thisPos = (Vector2)transform.position;
+        Vector2 thisPos = transform.position;
         // Impulse = offset from the blast × 5 × mass × kForce. Example: mass 2, kForce 1, offset
         // (1, 0.5) gives (10, 5). The push grows with distance, and body must not be null.
         float kImp = 5 * body.mass * kForce;
