@@ -61,9 +61,9 @@ public class ClassAchievements : MonoBehaviour
 	/// Only the first entry whose name matches is marked and reported; an unknown name does
 	/// nothing.
 	/// </summary>
-	public static void MakeAchiByName(string nameАchievement) {
+	public static void MakeAchiByName(string nameAchievement) {
 		foreach(ClassAchi achi in _achievements) {
-			if( achi.nameAchievement == nameАchievement ) {
+			if( achi.nameAchievement == nameAchievement ) {
 				achi.setMade();
 				ReportIncrementAchievement(achi.id, 100);
 				break;

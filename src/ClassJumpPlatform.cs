@@ -15,10 +15,10 @@ public class ClassJumpPlatform : ClassMouseSelectedObjects {
     private Vector2 startPosPlatform;
     public AudioClip jump;
     /// <summary>
-    /// aa grows while the platform descends, easing the downward speed so it does not bob at the
-    /// bottom; it stops growing before the speed would turn upward.
+    /// slowDown grows while the platform descends, easing the downward speed so it does not bob at
+    /// the bottom; it stops growing before the speed would turn upward.
     /// </summary>
-    private float aa;//спиливаем бултыхание вниз
+    private float slowDown;//спиливаем бултыхание вниз
 
     override public void Start()
     {
@@ -40,7 +40,7 @@ public class ClassJumpPlatform : ClassMouseSelectedObjects {
             isStartJump = true;
             isStartDown = false;
 
-            aa = 0;
+            slowDown = 0;
             motor.motorSpeed = speedMove;
             sliderJoints.motor = motor;
 
@@ -68,13 +68,14 @@ public class ClassJumpPlatform : ClassMouseSelectedObjects {
 
         if (isStartDown)
         {
-            // The speed is speedMove minus aa, and aa rises by 0.6 each frame while that leaves the
-            // speed below zero. With speedMove 5, from the ninth frame on it stays at -(5-4.8).
-            motor.motorSpeed = -(speedMove - aa);
+            // The speed is speedMove minus slowDown, and slowDown rises by 0.6 each frame while that
+            // leaves the speed below zero. With speedMove 5, from the ninth frame on it stays at
+            // -(5-4.8).
+            motor.motorSpeed = -(speedMove - slowDown);
             sliderJoints.motor = motor;
-            if (speedMove - aa > 0.6f)
+            if (speedMove - slowDown > 0.6f)
             {
-                aa += 0.6f;
+                slowDown += 0.6f;
             }
 
             float distance = Vector2.Distance(startPosPlatform, sliderJoints.connectedBody.position);

@@ -56,11 +56,11 @@ public class ClassRotateVentil : ClassMouseSelectedObjects {
 			// setSelect resets the counter, so the first two frames after selection are skipped
 			// and the third starts driving.
 			if (++pauseSelect > 2) {
-				Vector3 velocity = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				Vector3 Normalize = (velocity - transform.position).normalized;
-				float rotatioZ = Mathf.Atan2(Normalize.y, Normalize.x) * Mathf.Rad2Deg;
+				Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				Vector3 dir = (mousePosition - transform.position).normalized;
+				float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
 
-				float deltaRotation = rotatioZ - oldAngle;
+				float deltaRotation = angle - oldAngle;
 				// Large jumps are ignored, such as the Atan2 wrap from 179 to -179 (delta -358);
 				// with koefMotorSpeed 1 the limit is 50 degrees.
 				if (Mathf.Abs(deltaRotation) < 50f * koefMotorSpeed) {
@@ -83,7 +83,7 @@ public class ClassRotateVentil : ClassMouseSelectedObjects {
 
 				// Updated even when a jump was rejected, so the next delta is measured from the
 				// new angle.
-				oldAngle = rotatioZ;
+				oldAngle = angle;
 			}
 		}
 	}
