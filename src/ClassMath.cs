@@ -20,8 +20,7 @@ public class ClassMath : MonoBehaviour {
         camera.targetTexture = null;
         RenderTexture.active = null;
         Destroy(rt);
-        Sprite texture2dToSprite = Sprite.Create(screenShot, new Rect(0, 0, screenShot.width, screenShot.height), new Vector2(0.5f, 0.5f));
-        return texture2dToSprite;
+        return Sprite.Create(screenShot, new Rect(0, 0, screenShot.width, screenShot.height), new Vector2(0.5f, 0.5f));
     }
 
     /// <summary>
@@ -82,7 +81,7 @@ public class ClassMath : MonoBehaviour {
     //принадлежащую этой прямой и отстоящую от первой точки на заданное расстояние.
   public static Vector2 getPointOnSegment(Vector2 start, Vector2 end, float distance)
     {
-        Vector2 result; result = new Vector2();
+        Vector2 result = new Vector2();
         // A zero distance, or start equal to end, returns start.
         if (distance == 0)
         {

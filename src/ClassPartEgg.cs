@@ -31,9 +31,7 @@ public class ClassPartEgg : ClassBaseAnimation {
 		
 		// Expects the ClassPiggyAnimation two levels up in the hierarchy; a different nesting
 		// leaves piggyParent null.
-		var pp = transform.parent.transform.parent.transform;
-		GameObject go = pp.gameObject;
-		piggyParent = go.GetComponent<ClassPiggyAnimation>();
+		piggyParent = transform.parent.parent.GetComponent<ClassPiggyAnimation>();
 		
 		StartCoroutine(setAllDynamicSleep());
 	}

@@ -339,7 +339,7 @@ public class ClassPiggyAnimation : ClassRopeObject {
     for (int i = 0; i < ac.animationClips.Length; i++)                 //For all animations
         if (ac.animationClips[i].name == nameAnim)        //If it has the same name as your clip
         {
-      retL = ac.animationClips[i].length * 1f;
+      retL = ac.animationClips[i].length;
 		}
 
 		return retL;

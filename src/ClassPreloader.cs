@@ -165,8 +165,7 @@ public class ClassPreloader : MonoBehaviour {
 		if(TextDebug != null){
 			TextDebug.text += "\n --- LoadAdMobInMenu IsAdMobeWasShowInMainMenu=false";
 		}
-		string idAd_inUnityEditor = "unused";
-		idAd_inUnityEditor = "YOUR_ADMOB_MENU_INTERSTITIAL_ID";
+		string idAd_inUnityEditor = "YOUR_ADMOB_MENU_INTERSTITIAL_ID";
 
 		InterstitialInMenu = new InterstitialAd(idAd_inUnityEditor);
 		AdRequest request = new AdRequest.Builder().Build();
@@ -183,8 +182,7 @@ public class ClassPreloader : MonoBehaviour {
 		if(ClassFlags.IsKids){
 			return;
 		}
-		string idAd_inUnityEditor = "unused";
-		idAd_inUnityEditor = "YOUR_ADMOB_LEVEL_INTERSTITIAL_ID";
+		string idAd_inUnityEditor = "YOUR_ADMOB_LEVEL_INTERSTITIAL_ID";
 
 		InterstitialAfterLevel = new InterstitialAd(idAd_inUnityEditor);
 		AdRequest request = new AdRequest.Builder().Build();

@@ -305,9 +305,7 @@ public class ClassRope : MonoBehaviour {
 						}
 					} else {
 						endLookingPosition = hit.point;
-						float dist = Vector2.Distance (transform.position, endLookingPosition);
-
-						return dist;
+						return Vector2.Distance (transform.position, endLookingPosition);
 					}					
 				}
 			}
@@ -500,8 +498,7 @@ public class ClassRope : MonoBehaviour {
 	}
 	
 	float getDistToSecondObj() {
-		float res = Vector2.Distance (transform.position, secondObject.getPosForRope());
-		return res;
+		return Vector2.Distance (transform.position, secondObject.getPosForRope());
 	}
 
 	float getWidthRope() {

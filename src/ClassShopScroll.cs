@@ -146,8 +146,7 @@ public class ClassShopScroll : MonoBehaviour
 		{
 			if (target == currentIcon) 
 			{
-				float dx;
-				dx = movePanel.transform.position.x - lastPanelPos.x;
+				float dx = movePanel.transform.position.x - lastPanelPos.x;
 				if (Mathf.Abs (dx) != 0) {
 					int d = 1;
 					if (dx < 0)
@@ -183,9 +182,7 @@ public class ClassShopScroll : MonoBehaviour
 
 		foreach (GameObject curIvon in arrSliderBut) 
 		{
-			float distance;
-			Vector3 pos = curIvon.transform.position;
-			distance = Mathf.Abs(pos.x);
+			float distance = Mathf.Abs(curIvon.transform.position.x);
 
 			if(distance < bestDistance)
 			{
@@ -204,8 +201,7 @@ public class ClassShopScroll : MonoBehaviour
 
 		currentIcon = target;
 
-		Vector3 movePanelPos;
-		movePanelPos = movePanel.transform.position;
+		Vector3 movePanelPos = movePanel.transform.position;
 
 		targetMovePanelPos = new Vector3(movePanelPos.x - target.transform.position.x, movePanelPos.y, movePanelPos.z);
 

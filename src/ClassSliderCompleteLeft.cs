@@ -21,8 +21,7 @@ public class ClassSliderCompleteLeft : ClassSliderCompleteRight
 	}
 	override public Vector3 getPointOutOfScreen()
 	{
-		float sizeSlider;
-		sizeSlider = gameObject.GetComponent<RectTransform>().rect.size.x/100f;
+		float sizeSlider = gameObject.GetComponent<RectTransform>().rect.size.x/100f;
 
 		var negativePos = -sizeSlider;
 

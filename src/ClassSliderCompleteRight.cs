@@ -27,8 +27,7 @@ public class ClassSliderCompleteRight : ClassBaseGameObject
 
 	virtual public Vector3 getPointOutOfScreen()
 	{
-        float sizeSlider;
-        sizeSlider = gameObject.GetComponent<RectTransform>().rect.size.x/100f;
+        float sizeSlider = gameObject.GetComponent<RectTransform>().rect.size.x/100f;
 
         float outOfScreenPos = worldScreenSize.x + sizeSlider/2f;
 
