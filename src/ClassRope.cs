@@ -13,10 +13,10 @@ public class ClassRope : MonoBehaviour {
 	public static string CANCEL_WITH_ONE_OBJECT = "CANCEL_WITH_ONE_OBJECT";
 
 
-	public static System.Collections.ArrayList ArrRopes = new System.Collections.ArrayList();
 	/// <summary>
 	/// Static registry of live ropes; entries are removed in OnDestroy.
 	/// </summary>
+	public static System.Collections.ArrayList ArrRopes = new System.Collections.ArrayList();
 	public static bool IsRopeStrained = false;
 	private static int ID = 0;
 	int idd;
