@@ -33,11 +33,11 @@ public class ClassPartEgg : ClassBaseAnimation {
 		// leaves piggyParent null.
 		piggyParent = transform.parent.parent.GetComponent<ClassPiggyAnimation>();
 		
-		StartCoroutine(setAllDynamicSleep());
+		StartCoroutine(waitSetNeedFrame());
 	}
 	
 	
-	IEnumerator setAllDynamicSleep () {
+	IEnumerator waitSetNeedFrame () {
 		
 		// Waits one fixed step so the parent is set up before its numID_ForWardRobe is read.
 		yield return new WaitForFixedUpdate();

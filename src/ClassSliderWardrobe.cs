@@ -13,7 +13,7 @@ public class ClassSliderWardrobe : MonoBehaviour
 		SliderWardrobe = this;
 	}
 
-	public  void clickIconWardrobe (ClassIconSliderWardrobe iconConts)
+	public  void clickIconWardrobe (ClassIconSliderWardrobe iconWardrobe)
 	{
 		if (!ClassShopScroll.IsWasMove) {
 			ClassSound.Play ("Sounds/Menus/clickIcon", 0.8f);
